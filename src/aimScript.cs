@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Rotates this object around z from the first touch; with no touch the rotation stays as it was.
+/// </summary>
+public class aimScript : MonoBehaviour
+{
+    
+    void Update()
+    {
+        if(Input.touchCount > 0)
+        {
+            Vector2 positionOnScreen = Camera.main.WorldToViewportPoint (transform.position);
+            Vector2 mouseOnScreen = Input.touches[0].position;
+            // The touch position is negated before it is converted to world space.
+            Vector3 worldPos = Camera.main.ScreenToWorldPoint (-mouseOnScreen);
+            worldPos.z = transform.position.z;
+
+            // The first argument is in viewport space and the second in world space.
+            float angle = AngleBetweenTwoPoints (positionOnScreen, worldPos);
+
+            transform.rotation = Quaternion.Euler(new Vector3(0f,0f,angle));
+        }
+    }
+
+    float AngleBetweenTwoPoints(Vector3 a, Vector3 b)
+    {
+        // Atan2 of a minus b gives degrees in the range -180 to 180.
+        return Mathf.Atan2(a.y - b.y, a.x - b.x) * Mathf.Rad2Deg;
+    }
+
+}
