@@ -1,0 +1,43 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from an empty stand-in, with no saved prefs and a fixed seed.</summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        Random.InitState(7);
+    }
+
+    protected static string ActiveScene => SceneManager.GetActiveScene().name;
+
+    /// <summary>A new object holding one component, optionally under a parent.</summary>
+    protected static T Make<T>(string name = "obj", GameObject parent = null) where T : Component, new()
+    {
+        var go = new GameObject(name);
+        if (parent != null)
+        {
+            go.transform.parent = parent.transform;
+        }
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+
+    protected static void Frames(int count, float seconds = 1f / 30)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            Engine.Step(seconds);
+        }
+    }
+
+    protected static void Click(float seconds = 1f / 30)
+    {
+        Input.PressMouseButton(0);
+        Engine.Step(seconds);
+    }
+}
