@@ -67,9 +67,9 @@ public class CutscenesScript : MonoBehaviour
             img.sprite = scene7;
             sceneNum = 7;
         }
-        else if(dialogue.clicks == 20 && sceneNum == 7 && Input.GetMouseButtonDown(0))
+        else if(dialogue.clicks == 21 && sceneNum == 7 && Input.GetMouseButtonDown(0))
         {
-            // Reached only when the 20-click threshold and scene 7 coincide.
+            // The click through the 21st line, the last of scene 7.
             SceneManager.LoadScene("MainMenu");
         }
     }
