@@ -12,6 +12,7 @@ public abstract class GameTest
         Engine.Reset();
         PlayerPrefs.DeleteAll();
         Random.InitState(7);
+        Census.Spawned.Clear();
     }
 
     protected static string ActiveScene => SceneManager.GetActiveScene().name;
@@ -39,5 +40,18 @@ public abstract class GameTest
     {
         Input.PressMouseButton(0);
         Engine.Step(seconds);
+    }
+}
+
+/// <summary>Put on a prefab, it lists every copy made of it, with where the copy appeared.</summary>
+public class Census : MonoBehaviour
+{
+    public static readonly System.Collections.Generic.List<Census> Spawned = new System.Collections.Generic.List<Census>();
+    public Vector3 Origin;
+
+    void Awake()
+    {
+        Origin = transform.position;
+        Spawned.Add(this);
     }
 }

@@ -48,6 +48,44 @@ public static class Level
         return manager;
     }
 
+    /// <summary>Boots (the ScoreData that lives across loads), then adds the level's ScoreScript.</summary>
+    public static ScoreScript Score(float carried = 0)
+    {
+        new GameObject("ScoreData").AddComponent<ScoreData>().CurrentScore = carried;
+        Engine.Step(0.02f);
+        var score = new GameObject("Score").AddComponent<ScoreScript>();
+        (score.ScoreScreen, score.HScoreScreen) = (Text(), Text());
+        return score;
+    }
+
+    public static GateScript Gate(float x = 0, float health = 100)
+    {
+        var gate = new GameObject("Gate") { tag = "Gate" }.AddComponent<GateScript>();
+        gate.transform.position = new Vector3(x, 0, 0);
+        Collider(gate.gameObject, 1);
+        (gate.MaxHealth, gate.Healthbar, gate.SceneTransfer) = (health, Image(), "MidCutscene");
+        return gate;
+    }
+
+    /// <summary>A target of the given tag ("Turret" or "Player") with the health script for it.</summary>
+    public static GameObject Target(string tag, float x)
+    {
+        var holder = new GameObject(tag + "Holder");
+        var target = Child(holder, tag, x);
+        target.tag = tag;
+        Collider(target, 0.5f);
+        if (tag == "Turret")
+        {
+            target.AddComponent<TurretHealth>().MaxHealth = 100;
+        }
+        else
+        {
+            var health = target.AddComponent<PlayerHealth>();
+            (health.MaxHealth, health.Healthbar) = (100, Image());
+        }
+        return target;
+    }
+
     /// <summary>An enemy shot: a trigger body with EnemyDamage.</summary>
     public static GameObject Shot(float damage)
     {
@@ -64,6 +102,7 @@ public static class Level
     public static GameObject Mob(string name, bool rigth, bool tank = false, bool plane = false)
     {
         var root = Engine.Prefab(name);
+        root.AddComponent<Census>();
         root.AddComponent<Rigidbody2D>();
         root.AddComponent<AudioSource>();
         Collider(root, 3);
