@@ -139,4 +139,35 @@ public static class Level
         (health.MaxHealth, health.ScoreValue, health.IsTank, health.IsPlane) = (tank ? 60 : 20, tank ? 50 : 10, tank, plane);
         return root;
     }
+
+    /// <summary>The build menu, with its prices, highlights and cancel button, and a turret build.</summary>
+    public static TowerSpawnScript Shop(float currency)
+    {
+        var shop = new GameObject("TowerSpawn").AddComponent<TowerSpawnScript>();
+        shop.gameObject.AddComponent<CancelUI>();
+        (shop.StartingCurrency, shop.TurretPrice, shop.HowitzerPrice, shop.AirTurretPrice, shop.WallPrice, shop.FarmPrice) = (currency, 40, 60, 50, 10, 20);
+        (shop.TowerHighLigth, shop.HowitzerHighLigth, shop.AirTurretHighLigth, shop.WallHighLigth, shop.Addon) = (Image(), Image(), Image(), Image(), Image());
+        (shop.CurrencyShow, shop.CancelB) = (Text(), new GameObject("CancelButton"));
+        (shop.Howitzer, shop.AirTurret, shop.wall) = (Engine.Prefab("HowitzerBuild"), Engine.Prefab("AirTurretBuild"), Engine.Prefab("WallBuild"));
+        shop.turret = Engine.Prefab("TurretBuild");
+        var build = shop.turret.AddComponent<BuildScript>();
+        (build.TurretProperty, build.PB, build.Tr, build.BuildCon, build.TurretPropert) = (Tower("Turret"), Child(shop.turret, "Bar"), shop.turret.transform, 2, true);
+        build.PB.transform.localScale = new Vector3(4, 1, 1);
+        shop.turret.AddComponent<CancelScript>().CancelObject = shop.turret;
+        return shop;
+    }
+
+    /// <summary>A tower prefab: a holder with the tower (tagged "Turret") under it.</summary>
+    public static GameObject Tower(string name, bool farm = false)
+    {
+        var holder = Engine.Prefab(name + "Holder");
+        var tower = Child(holder, name);
+        tower.tag = "Turret";
+        Collider(tower, 0.5f);
+        var health = tower.AddComponent<TurretHealth>();
+        (health.MaxHealth, health.TurretProperty, health.FarmFunction, health.TurretPos) = (50, !farm, farm, tower.transform);
+        (health.ShowSignal, health.Addon) = (Child(tower, "Signal"), Child(tower, "Addon"));
+        health.Addon.SetActive(false);
+        return holder;
+    }
 }
