@@ -94,23 +94,21 @@ namespace UnityEngine
 
         internal static bool IsLive(Component component) => component != null && !component.destroyed && component.gameObject.Live;
 
+        /// <summary>Awake for every component not yet awoken in the live part of the hierarchy.</summary>
         internal static void Awaken(GameObject go)
         {
-            if (!go.Live)
+            var hierarchy = new List<GameObject> { go };
+            for (int i = 0; i < hierarchy.Count; i++)
             {
-                return;
+                hierarchy.AddRange(hierarchy[i].transform.children.Select(child => child.gameObject));
             }
-            foreach (var component in go.components.ToList())
+            foreach (var component in hierarchy.Where(o => o.Live).SelectMany(o => o.components).ToList())
             {
                 if (!component.awoken)
                 {
                     component.awoken = true;
                     Call(component, "Awake", null);
                 }
-            }
-            foreach (var child in go.transform.children.ToList())
-            {
-                Awaken(child.gameObject);
             }
         }
 
