@@ -17,8 +17,9 @@ public class turretBullet : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A z scale below 1 switches the bullet to moving west, and it never switches back.
-        if(gameObject.transform.localScale.z < 1)
+        // A mirrored x scale, as ShootScript gives a shot fired left, switches the bullet to moving
+        // west, and it never switches back.
+        if(gameObject.transform.localScale.x < 1)
         {
             east = false;
             Debug.Log("switch");

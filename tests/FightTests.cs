@@ -25,6 +25,7 @@ public class FightTests : GameTest
         (shoot.Projectile, shoot.FireSource, shoot.cooldown, shoot.bulletSP) = (Engine.Prefab("Shell"), gun.transform, 10, 8);
         shoot.Projectile.AddComponent<Rigidbody2D>();
         shoot.Projectile.AddComponent<Census>();
+        shoot.Projectile.AddComponent<turretBullet>().bulletSpeed = 8;
         Target("mobs", 2);
         Frames(3);
         Census first = Assert.Single(Census.Spawned);
@@ -38,6 +39,7 @@ public class FightTests : GameTest
         Frames(12);
         Census turned = Census.Spawned[2];
         Assert.Equal((-8f, -1f, -1f), (Velocity(turned).x, turned.transform.localScale.x, gun.transform.localScale.x));
+        Assert.True(turned.transform.position.x < -0.5f && first.transform.position.x > 1);
     }
 
     [Fact]
@@ -55,18 +57,6 @@ public class FightTests : GameTest
         Frames(3);
         Assert.True(shoot.rot);
         Assert.Equal(-1, Object.FindObjectOfType<TurretHealth>().TurretPos.localScale.x);
-    }
-
-    [Fact]
-    public void TurretBulletsFlyEastUnlessFlipped()
-    {
-        var east = Target("Bullet", 0).AddComponent<turretBullet>();
-        var west = Target("Bullet", 10).AddComponent<turretBullet>();
-        east.bulletSpeed = west.bulletSpeed = 3;
-        west.transform.localScale = new Vector3(1, 1, 0.5f);
-        Frames(11);
-        Assert.InRange(east.transform.position.x, 1, 1.1f);
-        Assert.InRange(west.transform.position.x, 8.9f, 9);
     }
 
     [Fact]
