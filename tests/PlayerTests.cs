@@ -42,6 +42,7 @@ public class PlayerTests : GameTest
         right.OnPointerDown(new PointerEventData());
         facing.TurnBased(false);
         facing.AnimTrigger(true);
+        facing.AnimCrouch(true);
         Frames(6);
         up.OnPointerDown(new PointerEventData());
         Frames(5);
@@ -49,7 +50,7 @@ public class PlayerTests : GameTest
         up.OnPointerUp(new PointerEventData());
         Assert.InRange(player.transform.position.x, 1, 1.1f);
         Assert.Equal(1, player.transform.localScale.x);
-        Assert.True(player.GetComponent<Animator>().GetBool("walk"));
+        Assert.True(player.GetComponent<Animator>().GetBool("walk") && player.GetComponent<Animator>().GetBool("crouch"));
         Assert.InRange(gun.eulerAngles.z, 16.6f, 16.7f);
         Assert.Equal(gun.localRotation.z * 100, up.limitUp, 4);
         player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
