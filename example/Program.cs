@@ -69,7 +69,8 @@ GameObject Unit(string name, bool tank = false, bool plane = false, bool rigth =
     }
     else
     {
-        (root.AddComponent<mobMovement>().speed, root.GetComponent<mobMovement>().Rigth) = (1f, rigth);
+        var move = root.AddComponent<mobMovement>();
+        (move.speed, move.Rigth) = (1f, rigth);
         var gun = root.AddComponent<HitAndRun>();
         (gun.Bullet, gun.tr, gun.speed, gun.savecooldown) = (Shot(5), fire.transform, 6, 60);
         Make("GateHit", root, 0, 0.5f).AddComponent<GateDmgScript>().Damage = 20;
