@@ -17,16 +17,8 @@ public abstract class GameTest
 
     protected static string ActiveScene => SceneManager.GetActiveScene().name;
 
-    /// <summary>A new object holding one component, optionally under a parent.</summary>
-    protected static T Make<T>(string name = "obj", GameObject parent = null) where T : Component, new()
-    {
-        var go = new GameObject(name);
-        if (parent != null)
-        {
-            go.transform.parent = parent.transform;
-        }
-        return go.GetComponent<T>() ?? go.AddComponent<T>();
-    }
+    /// <summary>A new object holding one component.</summary>
+    protected static T Make<T>(string name = "obj") where T : Component, new() => new GameObject(name).AddComponent<T>();
 
     protected static void Frames(int count, float seconds = 1f / 30)
     {

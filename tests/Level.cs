@@ -4,8 +4,6 @@ using UnityEngine.UI;
 /// <summary>Builds the objects a level scene holds, laid out as the scripts imply.</summary>
 public static class Level
 {
-    public static T Add<T>(GameObject go) where T : Component, new() => go.GetComponent<T>() ?? go.AddComponent<T>();
-
     public static GameObject Child(GameObject parent, string name, float x = 0, float y = 0)
     {
         var go = new GameObject(name);
