@@ -52,7 +52,7 @@ public class CutscenesScript : MonoBehaviour
             img.sprite = scene4;
             sceneNum = 4;
         }
-        else if(dialogue.clicks == 11 && sceneNum == 4 && Input.GetMouseButtonDown(0))
+        else if(dialogue.clicks == 12 && sceneNum == 4 && Input.GetMouseButtonDown(0))
         {
             img.sprite = scene5;
             sceneNum = 5;
@@ -67,9 +67,9 @@ public class CutscenesScript : MonoBehaviour
             img.sprite = scene7;
             sceneNum = 7;
         }
-        else if(dialogue.clicks == 21 && sceneNum == 7 && Input.GetMouseButtonDown(0))
+        else if(dialogue.clicks == 22 && sceneNum == 7 && Input.GetMouseButtonDown(0))
         {
-            // The click through the 21st line, the last of scene 7.
+            // The click after the 21st line, the last of scene 7.
             SceneManager.LoadScene("MainMenu");
         }
     }

@@ -80,7 +80,7 @@ public class Dialogue : MonoBehaviour
 
         // The loop only ends once the last line's reveal coroutine has cleared
         // isStringBeingRevealed.
-        while (dialogueIndex < dialogueLength || !isStringBeingRevealed)
+        while (dialogueIndex < dialogueLength || isStringBeingRevealed)
         {
 
             if (!isStringBeingRevealed)

@@ -29,16 +29,16 @@ public class EndCutscenes : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // clicks starts at 1 and rises once per finished line, so 2 means the first line (index 0)
-        // has been clicked through.
-        if(dialogue.clicks == 2 && sceneNum == 1 && Input.GetMouseButtonDown(0))
+        // clicks starts at 1 and rises once per finished line, so 3 means lines 0 and 1, the
+        // scene-1 range, have been clicked through.
+        if(dialogue.clicks == 3 && sceneNum == 1 && Input.GetMouseButtonDown(0))
         {
             img.sprite = scene2;
             sceneNum = 2;
         }
-        else if(dialogue.clicks == 5 && sceneNum == 2 && Input.GetMouseButtonDown(0))
+        else if(dialogue.clicks == 6 && sceneNum == 2 && Input.GetMouseButtonDown(0))
         {
-            // At 5 clicks the lines 2 to 4 are done, matching the scene-2 range that EndDialogue
+            // At 6 clicks the lines 2 to 4 are done, matching the scene-2 range that EndDialogue
             // plays.
             SceneManager.LoadScene("Defeated");
         }

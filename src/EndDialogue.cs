@@ -64,7 +64,7 @@ public class EndDialogue : MonoBehaviour
     {
 
         // Keeps looping while lines remain or until the last line's reveal coroutine has finished.
-        while (dialogueIndex < dialogueLength || !isStringBeingRevealed)
+        while (dialogueIndex < dialogueLength || isStringBeingRevealed)
         {
 
             if (!isStringBeingRevealed)

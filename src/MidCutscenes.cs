@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Three cutscene pictures advance on MiddleDialogue click counts 3, 5 and 7, then the present-day
+/// Three cutscene pictures advance on MiddleDialogue click counts 4, 6 and 8, then the present-day
 /// scene loads.
 /// </summary>
 public class MidCutscenes : MonoBehaviour
@@ -32,18 +32,18 @@ public class MidCutscenes : MonoBehaviour
     void Update()
     {
         // Thresholds equal the end indices 3, 5 and 7 used by MiddleDialogue plus the starting
-        // value of 1 minus 1.
-        if(dialogue.clicks == 3 && sceneNum == 1 && Input.GetMouseButtonDown(0))
+        // value of 1, so each fires on the extra click after a range's last line.
+        if(dialogue.clicks == 4 && sceneNum == 1 && Input.GetMouseButtonDown(0))
         {
             img.sprite = scene2;
             sceneNum = 2;
         }
-        else if(dialogue.clicks == 5 && sceneNum == 2 && Input.GetMouseButtonDown(0))
+        else if(dialogue.clicks == 6 && sceneNum == 2 && Input.GetMouseButtonDown(0))
         {
             img.sprite = scene3;
             sceneNum = 3;
         }
-        else if(dialogue.clicks == 7 && sceneNum == 3 && Input.GetMouseButtonDown(0))
+        else if(dialogue.clicks == 8 && sceneNum == 3 && Input.GetMouseButtonDown(0))
         {
             SceneManager.LoadScene("PresentScene");
         }

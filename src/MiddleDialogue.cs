@@ -67,7 +67,7 @@ public class MiddleDialogue : MonoBehaviour
     {
 
         // Exits only when every line in the range is used and the last one's reveal has ended.
-        while (dialogueIndex < dialogueLength || !isStringBeingRevealed)
+        while (dialogueIndex < dialogueLength || isStringBeingRevealed)
         {
 
             if (!isStringBeingRevealed)

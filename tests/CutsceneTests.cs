@@ -19,7 +19,7 @@ public class CutsceneTests : GameTest
 
     static Sprite[] Pictures(int count) => Enumerable.Range(2, count).Select(i => new Sprite { name = "scene" + i }).ToArray();
 
-    /// <summary>Clicks once each time a line has typed out; returns the lines and pictures seen.</summary>
+    /// <summary>Clicks once each time a line has typed out, and once more after each range; returns the lines and pictures seen.</summary>
     (List<string> lines, List<Sprite> pictures) ClickThrough()
     {
         var lines = new List<string>();
@@ -27,7 +27,10 @@ public class CutsceneTests : GameTest
         for (int i = 0; i < 40 && ActiveScene == ""; i++)
         {
             Frames(10, 0.15f);
-            lines.Add(text.text.Trim());
+            if (text.text != " ")
+            {
+                lines.Add(text.text.Trim());
+            }
             Click(0.15f);
             if (image.sprite != pictures.LastOrDefault())
             {
@@ -72,6 +75,29 @@ public class CutsceneTests : GameTest
     }
 
     [Fact]
+    public void AClickWhileARangesLastLineTypesNeitherEndsTheRangeNorTurnsThePicture()
+    {
+        var dialogue = text.gameObject.AddComponent<MiddleDialogue>();
+        var cutscenes = image.gameObject.AddComponent<MidCutscenes>();
+        (dialogue.DialogueStrings, dialogue.SceneImage, cutscenes.SceneText, cutscenes.scene2) = (Lines(7), image.gameObject, text.gameObject, Pictures(1)[0]);
+        for (int i = 0; i < 2; i++)
+        {
+            Frames(10, 0.15f);
+            Click(0.15f);
+        }
+        Frames(2, 0.15f);
+        Click(0.15f);
+        Frames(10, 0.15f);
+        Assert.Equal((" Line 2", null), (text.text, image.sprite));
+        Click(0.15f);
+        Frames(1);
+        Assert.Equal((" ", null), (text.text, image.sprite));
+        Click();
+        Frames(1);
+        Assert.Equal((" L", cutscenes.scene2), (text.text, image.sprite));
+    }
+
+    [Fact]
     public void EndCutsceneClicksThroughTwoPicturesToDefeated()
     {
         var dialogue = text.gameObject.AddComponent<EndDialogue>();
@@ -89,12 +115,17 @@ public class CutsceneTests : GameTest
     {
         var dialogue = text.gameObject.AddComponent<EndDialogue>();
         var cutscenes = image.gameObject.AddComponent<EndCutscenes>();
-        (dialogue.DialogueStrings, dialogue.SceneImage, cutscenes.SceneText) = (Lines(5), image.gameObject, text.gameObject);
+        (dialogue.DialogueStrings, dialogue.SceneImage, cutscenes.SceneText, cutscenes.scene2) = (Lines(5), image.gameObject, text.gameObject, Pictures(1)[0]);
         Frames(1, 0.15f);
         Click(0.15f);
         Click(0.15f);
         Assert.Equal(1, dialogue.clicks);
         Assert.Equal(" Lin", text.text);
+        Frames(10, 0.15f);
+        Click(0.15f);
+        Frames(1, 0.15f);
+        Click(0.15f);
+        Assert.Equal((2, null), (dialogue.clicks, image.sprite));
     }
 
     [Fact]
