@@ -66,6 +66,7 @@ public class AirTurretShot : MonoBehaviour
     {
 
         enemiesInRange.Remove(enemy);
+        EFire = enemiesInRange.Count > 0;
     }
     private void OnTriggerEnter2D(Collider2D other)
     {

@@ -83,5 +83,11 @@ public class FightTests : GameTest
         Frames(4);
         Assert.Null(Object.FindObjectOfType<PlaneScript>());
         Assert.False(antiAir.EFire);
+        antiAir.ADamage = 0;
+        GameObject last = Object.Instantiate(plane, new Vector3(1, 0, 0), Quaternion.identity);
+        Frames(2);
+        Assert.True(antiAir.EFire);
+        gun.SendMessage("OnEnemyDestroy", last);
+        Assert.False(antiAir.EFire);
     }
 }
