@@ -28,7 +28,7 @@ public class GateScript : MonoBehaviour
             DefeatCon();
         }
     }
-    public void GateDamage(int DMG)
+    public void GateDamage(float DMG)
     {
         Health -= DMG;
     }

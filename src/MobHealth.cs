@@ -37,7 +37,7 @@ public class MobHealth : MonoBehaviour
            DefeatCon();
         }
     }
-    public void MobDamage(int DMG)
+    public void MobDamage(float DMG)
     {
         // The float roll spans 0 to 100. DodgeChance 25 dodges rolls below 25, about a quarter of
         // hits; DodgeChance 0 never dodges.

@@ -76,7 +76,7 @@ public class PlaneScript : MonoBehaviour
         if (collision.gameObject.tag.Equals("Gate"))
         {
             // Sends 50 to GateDamage and destroys the plane within the same contact.
-            collision.transform.SendMessage("GateDamage", 50);
+            collision.transform.SendMessage("GateDamage", 50f);
             Destroy(gameObject);
         }
     }

@@ -37,7 +37,7 @@ public class PlayerHealth : MonoBehaviour
         
     }
 
-    public void PlayerDamage(int DMG)
+    public void PlayerDamage(float DMG)
     {
         
         Health -= DMG;

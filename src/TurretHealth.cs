@@ -79,9 +79,9 @@ public class TurretHealth : MonoBehaviour
 
     }
     /// <summary>
-    /// Damage arrives as an int, so fractional damage is dropped by the sender.
+    /// Damage arrives as the sender's float.
     /// </summary>
-    public void TurretDamage(int DMG)
+    public void TurretDamage(float DMG)
     {
         Health = Health - DMG;
     }

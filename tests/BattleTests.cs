@@ -120,8 +120,8 @@ public class BattleTests : GameTest
             Spawn(shot, x);
         }
         Frames(2);
-        Assert.Equal(93, gate.Health);
-        Assert.Equal(93, player.GetComponent<PlayerHealth>().Health);
+        Assert.Equal(92.1f, gate.Health, 3);
+        Assert.Equal(92.1f, player.GetComponent<PlayerHealth>().Health, 3);
         Assert.Null(Object.FindObjectOfType<EnemyDamage>());
     }
 
@@ -162,8 +162,8 @@ public class BattleTests : GameTest
         MobHealth mob = Object.FindObjectOfType<MobHealth>();
         Bullet(mob.transform.position, 7.9f);
         Frames(1);
-        Assert.Equal(13, mob.Health);
-        Assert.Equal(1.3f, mob.HB.transform.localScale.x, 4);
+        Assert.Equal(12.1f, mob.Health, 3);
+        Assert.Equal(1.21f, mob.HB.transform.localScale.x, 4);
         Assert.Null(Object.FindObjectOfType<BulletScript>());
         Bullet(mob.transform.position, 7, tower: true);
         Bullet(mob.transform.position + new Vector3(0.2f, 0, 0), 7, tower: true);

@@ -149,7 +149,7 @@ public class TowerTests : GameTest
         TurretHealth tower = Object.FindObjectOfType<TurretHealth>();
         tower.SendMessage("TurretDamage", 30.9f);
         Frames(1);
-        Assert.Equal(20, tower.Health);
+        Assert.Equal(19.1f, tower.Health, 3);
         tower.SendMessage("TurretDamage", 20);
         Frames(1);
         Assert.Null(Object.FindObjectOfType<TurretHealth>());
