@@ -32,6 +32,7 @@ public class FarmScript : MonoBehaviour
         {
             Instantiate(farmProperty, transform.position, transform.rotation);
             tsm.ChoseFarm = false;
+            tsm.ChosenLocation = true;
             tsm.Addon.gameObject.SetActive(false);
 
         }

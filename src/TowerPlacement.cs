@@ -14,8 +14,8 @@ public class TowerPlacement : MonoBehaviour
     public void OnMouseDown()
     {
         // ChosenLocation allows one placement per selection; later clicks do nothing until it is
-        // cleared.
-        if(TSM.ChosenLocation == false)
+        // cleared. A chosen farm is placed by FarmScript or TurretHealth, not here.
+        if(TSM.ChosenLocation == false && TSM.ChoseFarm == false)
         {
         // TowerCost is charged here without a balance check.
         TSM.Currency = TSM.Currency - TSM.TowerCost;

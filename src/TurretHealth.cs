@@ -130,6 +130,7 @@ public class TurretHealth : MonoBehaviour
             Tsm.Currency -= 100f;
             Addon.SetActive(true);
             Tsm.ChoseFarm = false;
+            Tsm.ChosenLocation = true;
             addonOn = true;
             CG.farmCounter += Counter;
         }

@@ -96,6 +96,7 @@ public class TowerTests : GameTest
         var field = Slot<FarmScript>(6);
         (field.farmProperty, field.ShowPlacement) = (Engine.Prefab("Farm"), new GameObject("FarmSign"));
         field.farmProperty.AddComponent<Census>();
+        var slot = Slot<TowerPlacement>(9);
         Frames(16);
         Assert.Equal(0.5f, generator.ProgressImage.fillAmount, 1);
         Frames(16);
@@ -105,9 +106,11 @@ public class TowerTests : GameTest
         Assert.Equal((160f, 2f, 1f), (shop.Currency, generator.TimeMultiplier, shop.farmCounter));
         shop.FarmF();
         Frames(1);
+        slot.OnMouseDown();
         Assert.True(shop.Addon.gameObject.activeSelf && field.ShowPlacement.activeSelf);
         TurretHealth built = Object.FindObjectOfType<TurretHealth>();
         built.SendMessage("OnMouseDown");
+        slot.OnMouseDown();
         Frames(1);
         Assert.Equal((60f, 3f, true), (shop.Currency, generator.TimeMultiplier, built.Addon.activeSelf));
         shop.FarmF();
@@ -115,6 +118,8 @@ public class TowerTests : GameTest
         Frames(1);
         Assert.False(shop.ChoseFarm || shop.Addon.gameObject.activeSelf || field.ShowPlacement.activeSelf);
         Assert.Equal(6, Assert.Single(Census.Spawned).Origin.x);
+        slot.OnMouseDown();
+        Assert.Equal(60f, shop.Currency);
         built.TurretDamage(50);
         Frames(1);
         Assert.Equal((0f, 0f), (generator.farmCounter, shop.farmCounter));
