@@ -124,7 +124,7 @@ public class TurretHealth : MonoBehaviour
     }
     private void OnMouseDown()
     {
-        if (Tsm.ChoseFarm)
+        if (Tsm.ChoseFarm && FarmFunction && !addonOn && Tsm.Currency >= 100f)
         {
             // The addon has a fixed price of 100 and raises farmCounter by Counter.
             Tsm.Currency -= 100f;

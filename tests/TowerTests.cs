@@ -114,6 +114,7 @@ public class TowerTests : GameTest
         Frames(1);
         Assert.Equal((60f, 3f, true), (shop.Currency, generator.TimeMultiplier, built.Addon.activeSelf));
         shop.FarmF();
+        built.SendMessage("OnMouseDown");
         field.SendMessage("OnMouseDown");
         Frames(1);
         Assert.False(shop.ChoseFarm || shop.Addon.gameObject.activeSelf || field.ShowPlacement.activeSelf);
