@@ -188,7 +188,7 @@ public class GameScriptManager : MonoBehaviour
             {
                 Instantiate(InfantryL, spawnL.position, spawnL.rotation);
             }
-            if(MobSpawnpercentage <= 50)
+            if(MobSpawnpercentage < 50)
             {
                 Instantiate(Tank, spawnL.position, spawnL.rotation);
             }
@@ -208,7 +208,7 @@ public class GameScriptManager : MonoBehaviour
             {
                 Instantiate(InfantryR, spawnR.position, spawnR.rotation);
             }
-            if(MobSpawnpercentage <= 51)
+            if(MobSpawnpercentage < 50)
             {
                 Instantiate(Tank, spawnR.position, spawnR.rotation);
             }

@@ -216,8 +216,7 @@ public class TowerSpawnScript : MonoBehaviour
         TowerHighLigth.gameObject.SetActive(false);
         WallHighLigth.gameObject.SetActive(false);
         HowitzerHighLigth.gameObject.SetActive(false);
-        // Replaces the reference with a new empty scene object rather than null.
-        selectTower = new GameObject();
+        selectTower = null;
         
 
     }

@@ -70,8 +70,7 @@ public class TurretHealth : MonoBehaviour
             {
                 ShowSignal.SetActive(true);
             }
-            // When Currency equals UC, both checks run and the signal ends up hidden.
-            if (Tsm.Currency <= UC)
+            if (Tsm.Currency < UC)
             {
                 ShowSignal.SetActive(false);
             }
