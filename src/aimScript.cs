@@ -10,13 +10,13 @@ public class aimScript : MonoBehaviour
     {
         if(Input.touchCount > 0)
         {
-            Vector2 positionOnScreen = Camera.main.WorldToViewportPoint (transform.position);
+            Vector2 positionOnScreen = transform.position;
             Vector2 mouseOnScreen = Input.touches[0].position;
-            // The touch position is negated before it is converted to world space.
-            Vector3 worldPos = Camera.main.ScreenToWorldPoint (-mouseOnScreen);
+            // The touch position is converted to world space.
+            Vector3 worldPos = Camera.main.ScreenToWorldPoint (mouseOnScreen);
             worldPos.z = transform.position.z;
 
-            // The first argument is in viewport space and the second in world space.
+            // Both arguments are in world space.
             float angle = AngleBetweenTwoPoints (positionOnScreen, worldPos);
 
             transform.rotation = Quaternion.Euler(new Vector3(0f,0f,angle));

@@ -69,7 +69,7 @@ public class TouchTests : GameTest
         var swipe = new GameObject("Swipe").AddComponent<touchInput>();
         swipe.testshow = Level.Text();
         Touch(3, 4, TouchPhase.Began);
-        Assert.Equal(34.27f, aim.transform.eulerAngles.z, 1);
+        Assert.Equal(233.13f, aim.transform.eulerAngles.z, 1);
         Assert.Equal("began", swipe.testshow.text);
         Census shot = Assert.Single(Census.Spawned);
         Assert.Equal(3, shot.GetComponent<Rigidbody2D>().velocity.x, 3);
@@ -78,7 +78,7 @@ public class TouchTests : GameTest
         Touch(4, 2, TouchPhase.Ended);
         Frames(1);
         Assert.Single(Census.Spawned);
-        Assert.Equal(29.3f, aim.transform.eulerAngles.z, 1);
+        Assert.Equal(206.57f, aim.transform.eulerAngles.z, 1);
         Assert.Equal((108f, -216f, true, "end"), (swipe.direction.x, swipe.direction.y, swipe.directionChosen, swipe.testshow.text));
     }
 

@@ -50,13 +50,6 @@ namespace UnityEngine
             return new Vector3(camera.x + (position.x - Screen.width / 2f) * UnitsPerPixel,
                 camera.y + (position.y - Screen.height / 2f) * UnitsPerPixel, camera.z + position.z);
         }
-
-        public Vector3 WorldToViewportPoint(Vector3 position)
-        {
-            Vector3 camera = transform.position;
-            return new Vector3(0.5f + (position.x - camera.x) / (UnitsPerPixel * Screen.width),
-                0.5f + (position.y - camera.y) / (UnitsPerPixel * Screen.height), position.z - camera.z);
-        }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
