@@ -38,14 +38,14 @@ public class HitAndRun : MonoBehaviour
             // positive x.
             if(mm.Rigth)
             {
-                GameObject spawnTower123 = Instantiate(Bullet, tr.position, tr.rotation);
-                spawnTower123.GetComponent<Rigidbody2D>().velocity = new Vector3(-speed,0,0);
+                GameObject shot = Instantiate(Bullet, tr.position, tr.rotation);
+                shot.GetComponent<Rigidbody2D>().velocity = new Vector3(-speed,0,0);
                 FireSound.Play();
             }
             if(mm.Rigth == false)
             {
-                GameObject spawnTower123 = Instantiate(Bullet, tr.position, tr.rotation);
-                spawnTower123.GetComponent<Rigidbody2D>().velocity = new Vector3(speed,0,0);
+                GameObject shot = Instantiate(Bullet, tr.position, tr.rotation);
+                shot.GetComponent<Rigidbody2D>().velocity = new Vector3(speed,0,0);
                 FireSound.Play();
             }
             cooldown = 0f;
