@@ -10,14 +10,14 @@ public class aimScript : MonoBehaviour
     {
         if(Input.touchCount > 0)
         {
-            Vector2 positionOnScreen = transform.position;
+            Vector2 positionInWorld = transform.position;
             Vector2 mouseOnScreen = Input.touches[0].position;
             // The touch position is converted to world space.
             Vector3 worldPos = Camera.main.ScreenToWorldPoint (mouseOnScreen);
             worldPos.z = transform.position.z;
 
             // Both arguments are in world space.
-            float angle = AngleBetweenTwoPoints (positionOnScreen, worldPos);
+            float angle = AngleBetweenTwoPoints (positionInWorld, worldPos);
 
             transform.rotation = Quaternion.Euler(new Vector3(0f,0f,angle));
         }
