@@ -99,8 +99,9 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                float distance = Math.Max(0f, along - (float)Math.Sqrt(r2 - across));
-                if (along + Math.Sqrt(r2 - across) >= 0 && distance < nearestDistance)
+                double reach = Math.Sqrt(r2 - across);
+                float distance = Math.Max(0f, along - (float)reach);
+                if (along + reach >= 0 && distance < nearestDistance)
                 {
                     nearest = collider;
                     nearestDistance = distance;
